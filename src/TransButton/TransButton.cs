@@ -62,9 +62,9 @@ namespace TransButton
 			//Добавляем специальный стиль WS_EX_TRANSPARENT = 0x00000020
             get
             {
-                var cp1 = base.CreateParams;
-                cp1.ExStyle |= 0x00000020;
-                return cp1;
+                var cp = base.CreateParams;
+                cp.ExStyle |= 0x00000020;
+                return cp;
             }
         }
 
