@@ -74,7 +74,7 @@ namespace TransButton
 			//Если не задана нормальная картинка или картинка наведения, то в качестве тестового рендеринга выводим полупрозрачный зеленый квадрат
             if (NormalBitmap == null || OverBitmap == null)
             {
-                e.Graphics.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(100, Color.Green)), ClientRectangle);
+                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.Green)), ClientRectangle);
                 return;
             }
 			//Если контрол доступен, то выводим тот вид который соответствует его состоянию
